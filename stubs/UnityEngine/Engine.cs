@@ -22,8 +22,7 @@ namespace UnityEngine
         public static void RunFrame()
         {
             Time.time += Time.deltaTime;
-            scene.AddRange(created);
-            created.Clear();
+            Join();
             foreach (var component in Components(false).Where(c => !c.awoken).ToList())
             {
                 component.awoken = true;
@@ -49,6 +48,13 @@ namespace UnityEngine
             foreach (var due in destroys.Where(d => d.Value <= Time.time).ToList()) Remove(due.Key);
             Input.EndFrame();
             SceneManagement.SceneManager.LoadPending();
+        }
+
+        // What was made in the last frame joins the scene: it is found, updated and touched from now on.
+        internal static void Join()
+        {
+            scene.AddRange(created);
+            created.Clear();
         }
 
         static IEnumerable<Component> Components(bool started) =>
@@ -188,6 +194,7 @@ namespace UnityEngine.SceneManagement
             active = pending;
             pending = null;
             scenes[active]();
+            Engine.Join();
         }
     }
 }
