@@ -23,12 +23,12 @@ namespace UnityEngine
         {
             Time.time += Time.deltaTime;
             Join();
-            foreach (var component in Components(false).Where(c => !c.awoken).ToList())
+            foreach (var component in Components().Where(c => !c.awoken).ToList())
             {
                 component.awoken = true;
                 Send(component, "Awake");
             }
-            foreach (var behaviour in Components(false).OfType<MonoBehaviour>().Where(b => b.enabled && !b.started).ToList())
+            foreach (var behaviour in Components().OfType<MonoBehaviour>().Where(b => b.enabled && !b.started).ToList())
             {
                 behaviour.started = true;
                 Send(behaviour, "Start");
@@ -57,13 +57,14 @@ namespace UnityEngine
             created.Clear();
         }
 
-        static IEnumerable<Component> Components(bool started) =>
-            scene.ToList().Where(go => go.activeInHierarchy).SelectMany(go => go.components.ToList())
-                .Where(c => !started || c is MonoBehaviour b && b.enabled && b.started && b.gameObject.activeInHierarchy);
+        // The components of the scene's active objects, each object looked at when its turn comes.
+        static IEnumerable<Component> Components() =>
+            scene.ToList().Where(go => go.activeInHierarchy).SelectMany(go => go.components.ToList());
 
+        // The updates go only to enabled components that have started.
         static void Call(string message)
         {
-            foreach (var behaviour in Components(true)) Send(behaviour, message);
+            foreach (var behaviour in Components().OfType<MonoBehaviour>().Where(b => b.enabled && b.started)) Send(behaviour, message);
         }
 
         // Awake, Start, the updates and the physics messages are found by name, private or public.

@@ -22,7 +22,6 @@ namespace UnityEngine
             }
             clone.transform.position = position;
             clone.transform.rotation = rotation;
-            clone.transform.localScale = original.transform.localScale;
             return clone;
         }
 

@@ -64,23 +64,27 @@ public class Juego
         Assert.Null(GameObject.Find("Boton"));
     }
 
+    // El arma de cada personaje, en el orden Hacha, Cuchillos, Varita, Pentagrama.
+    static Behaviour[] Armas()
+    {
+        var player = GameObject.Find("Player");
+        return new Behaviour[] { player.GetComponent<DisparoAxe>(), player.GetComponent<ArmaCuchillos>(), player.GetComponent<DisparoVarita>(),
+            GameObject.Find("Pentagrama").GetComponent<CircleCollider2D>() };
+    }
+
     [Theory]
-    [InlineData("Hacha", "AXE", "Amarillo")]
-    [InlineData("Cuchillos", "CUCHILLOS", "Verde")]
-    [InlineData("Varita", "VARITA", "Azul")]
-    [InlineData("Pentagrama", "PENTAGRAMA", "Rojo")]
-    public void ElegirPersonaje_EmpiezaConSuArma(string boton, string arma, string color)
+    [InlineData("Hacha", "AXE", "Amarillo", 0)]
+    [InlineData("Cuchillos", "CUCHILLOS", "Verde", 1)]
+    [InlineData("Varita", "VARITA", "Azul", 2)]
+    [InlineData("Pentagrama", "PENTAGRAMA", "Rojo", 3)]
+    public void ElegirPersonaje_EmpiezaConSuArma(string boton, string arma, string color, int encendida)
     {
         var GM = Jugar(boton);
         Assert.Equal("Juego", SceneManager.GetActiveScene().name);
         Assert.Equal(arma, GM.Arma1);
         Assert.Equal(1, GM.AH_Nivel + GM.AC_Nivel + GM.AV_Nivel + GM.Pentagrama_Nivel);
         Assert.True(GameObject.Find("PlayerIsaac").GetComponent<Animator>().GetBool(color));
-        var player = GameObject.Find("Player");
-        var encendidas = new Behaviour[] { player.GetComponent<DisparoAxe>(), player.GetComponent<ArmaCuchillos>(), player.GetComponent<DisparoVarita>(),
-            GameObject.Find("Pentagrama").GetComponent<CircleCollider2D>() };
-        Assert.Equal(new[] { "Hacha", "Cuchillos", "Varita", "Pentagrama" }[Array.FindIndex(encendidas, b => b.enabled)], boton);
-        Assert.Single(encendidas, b => b.enabled);
+        Assert.Equal(new[] { encendida }, Enumerable.Range(0, 4).Where(i => Armas()[i].enabled));
     }
 
     [Fact]
@@ -88,9 +92,7 @@ public class Juego
     {
         var GM = Jugar(null);
         Assert.Equal("", GM.Arma1);
-        var player = GameObject.Find("Player");
-        Assert.False(player.GetComponent<ArmaCuchillos>().enabled || player.GetComponent<DisparoVarita>().enabled || player.GetComponent<DisparoAxe>().enabled);
-        Assert.False(GameObject.Find("Pentagrama").GetComponent<CircleCollider2D>().enabled);
+        Assert.DoesNotContain(Armas(), arma => arma.enabled);
     }
 
     [Fact]
