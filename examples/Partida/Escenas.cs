@@ -22,10 +22,12 @@ public static class Escenas
 
         Boton("Boton", () => elegir.ElegirPersonaje("Juego"));
         var panel = new GameObject("ElegirPersonaje");
-        Boton("Hacha", () => { seleccionar.PersonajeHacha("Juego"); menuToGame.LoadScene("Juego"); }).transform.parent = panel.transform;
-        Boton("Cuchillos", () => { seleccionar.PersonajeCuchillos("Juego"); menuToGame.LoadScene("Juego"); }).transform.parent = panel.transform;
-        Boton("Varita", () => { seleccionar.PersonajeVarita("Juego"); menuToGame.LoadScene("Juego"); }).transform.parent = panel.transform;
-        Boton("Pentagrama", () => { seleccionar.PersonajePentagrama("Juego"); menuToGame.LoadScene("Juego"); }).transform.parent = panel.transform;
+        void Personaje(string nombre, System.Action<string> elegirPersonaje) =>
+            Boton(nombre, () => { elegirPersonaje("Juego"); menuToGame.LoadScene("Juego"); }).transform.parent = panel.transform;
+        Personaje("Hacha", seleccionar.PersonajeHacha);
+        Personaje("Cuchillos", seleccionar.PersonajeCuchillos);
+        Personaje("Varita", seleccionar.PersonajeVarita);
+        Personaje("Pentagrama", seleccionar.PersonajePentagrama);
     }
 
     static void Muerte()
