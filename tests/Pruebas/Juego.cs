@@ -40,6 +40,13 @@ public class Juego
         return UnityEngine.Object.Instantiate(prefab, new Vector3(x, y, 0f), Quaternion.identity).GetComponent<SeguimientoEnemigo>();
     }
 
+    // El enemigo pierde el daño del arma en su primer golpe.
+    static void PrimerGolpe(SeguimientoEnemigo enemigo, float daño)
+    {
+        Assert.True(Hasta(() => enemigo.vidaenemigoactual < 100));
+        Assert.Equal(100 - daño, enemigo.vidaenemigoactual);
+    }
+
     static T[] Todos<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectsOfType<T>();
     static Transform Objeto(string nombre) => GameObject.Find(nombre).transform;
     static Image Imagen(string nombre) => GameObject.Find(nombre).GetComponent<Image>();
@@ -113,8 +120,7 @@ public class Juego
     {
         var GM = Jugar("Cuchillos");
         var enemigo = Enemigo(5f, 0f);
-        Assert.True(Hasta(() => enemigo.vidaenemigoactual < 100));
-        Assert.Equal(100 - GM.AC_Daño, enemigo.vidaenemigoactual);
+        PrimerGolpe(enemigo, GM.AC_Daño);
         Assert.True(Hasta(() => !Todos<SeguimientoEnemigo>().Contains(enemigo)));
         Partida.Ejecutar("wait 1");
         Assert.Equal(enemigo.transform.position.x, Todos<Gemas>().Single().transform.position.x, 0.1);
@@ -128,8 +134,7 @@ public class Juego
         Enemigo(5f, 5f);
         Partida.Ejecutar("wait 2");
         Assert.InRange(Objeto("FirePointVarita").rotation.eulerAngles.z, 85f, 95f);
-        Assert.True(Hasta(() => enemigo.vidaenemigoactual < 100));
-        Assert.Equal(100 - GM.AV_Daño, enemigo.vidaenemigoactual);
+        PrimerGolpe(enemigo, GM.AV_Daño);
     }
 
     [Fact]
@@ -137,8 +142,7 @@ public class Juego
     {
         var GM = Jugar("Hacha");
         var enemigo = Enemigo(0f, 4f);
-        Assert.True(Hasta(() => enemigo.vidaenemigoactual < 100));
-        Assert.Equal(100 - GM.AH_Daño, enemigo.vidaenemigoactual);
+        PrimerGolpe(enemigo, GM.AH_Daño);
     }
 
     [Fact]
@@ -146,8 +150,7 @@ public class Juego
     {
         var GM = Jugar("Pentagrama");
         var enemigo = Enemigo(1f, 0f);
-        Assert.True(Hasta(() => enemigo.vidaenemigoactual < 100));
-        Assert.Equal(100 - GM.Pentagrama_Daño, enemigo.vidaenemigoactual);
+        PrimerGolpe(enemigo, GM.Pentagrama_Daño);
         Partida.Ejecutar("wait 24");
         Assert.Equal(100 - GM.Pentagrama_Daño, enemigo.vidaenemigoactual);
         Partida.Ejecutar("wait 2");
