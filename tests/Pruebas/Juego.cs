@@ -325,4 +325,22 @@ public class Juego
         Assert.True(Hasta(() => Todos<ProyectilCuchillos>().Length > 0, 100));
         Assert.Equal(disparos, Todos<ProyectilCuchillos>().Length);
     }
+
+    // Cada ráfaga empieza en el punto de disparo: la primera bala de la segunda también.
+    [Theory]
+    [InlineData("Cuchillos")]
+    [InlineData("Varita")]
+    public void Rafagas_EmpiezanEnElPuntoDeDisparo(string arma)
+    {
+        var GM = Jugar(null);
+        GM.AC_Nivel = GM.AV_Nivel = 3;
+        GM.ArmaCuchillos = arma == "Cuchillos";
+        GM.ArmaVarita = arma == "Varita";
+        float y = Objeto("FirePoint" + arma).position.y;
+        Func<Transform[]> balas = () => arma == "Cuchillos"
+            ? Todos<ProyectilCuchillos>().Select(b => b.transform).ToArray()
+            : Todos<ProyectilHechizo>().Select(b => b.transform).ToArray();
+        Assert.True(Hasta(() => balas().Length == 6, 100));
+        Assert.Equal(2, balas().Count(b => Math.Abs(b.position.y - y) < 0.0001f));
+    }
 }

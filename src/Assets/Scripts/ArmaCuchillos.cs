@@ -42,7 +42,7 @@ public class ArmaCuchillos : MonoBehaviour
         if (GM.AC_NumDisparos > 0f)
         {
             Contador_Duplicas = 0;
-            duplicas.x = 0;
+            duplicas.y = 0;
             while (Contador_Duplicas <= GM.AC_NumDisparos)
             {
                 Instantiate(Bulletprefab, FirePoint.position + duplicas, FirePoint.rotation);

@@ -67,7 +67,7 @@ public class DisparoVarita : MonoBehaviour
         if (GM.AV_NumDisparos > 0f)
         {
             Contador_Duplicas = 0;
-            duplicas.x = 0;
+            duplicas.y = 0;
             while (Contador_Duplicas <= GM.AV_NumDisparos)
             {
                 Instantiate(Bulletprefab, FirePoint.position + duplicas, FirePoint.rotation);
